@@ -128,7 +128,7 @@ public class AssetsManagerWrap
 		{
 			o = LuaInterface.ToLua.ToObject(L, 1);
 			AssetsManager obj = (AssetsManager)o;
-			System.Collections.Generic.List<AssetsData> ret = obj.a;
+			System.Collections.Generic.List<AssetsData> ret = obj.assetList;
 			LuaInterface.ToLua.PushObject(L, ret);
 			return 1;
 		}
@@ -148,7 +148,7 @@ public class AssetsManagerWrap
 			o = LuaInterface.ToLua.ToObject(L, 1);
 			AssetsManager obj = (AssetsManager)o;
 			System.Collections.Generic.List<AssetsData> arg0 = (System.Collections.Generic.List<AssetsData>)LuaInterface.ToLua.CheckObject(L, 2, typeof(System.Collections.Generic.List<AssetsData>));
-			obj.a = arg0;
+			obj.assetList = arg0;
 			return 0;
 		}
 		catch (System.Exception e)
