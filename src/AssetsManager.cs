@@ -9,7 +9,7 @@ public partial class AssetsManager : MonoBehaviour {
     private string SrcText;
     [FormerlySerializedAs("a")]
     public List<AssetsData> assetList;
-    private Dictionary<string, Sprite> m_spriteMap;
+    private Dictionary<string, Sprite> m_spriteMap = new Dictionary<string, Sprite>();
 
     private void Awake() {
         for (int i = 0; i < assetList.Count; i++) {

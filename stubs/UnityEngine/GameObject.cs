@@ -100,6 +100,7 @@ namespace UnityEngine
             }
             Component c = (Component)Activator.CreateInstance(type, true);
             c.m_gameObject = this;
+            Object.Serializer.InitDefaults(c);
             m_components.Add(c);
             if (c is MonoBehaviour mb)
             {

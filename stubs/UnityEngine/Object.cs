@@ -84,11 +84,11 @@ namespace UnityEngine
         {
             if (original is GameObject go)
             {
-                return (T)(Object)Cloner.Clone(go);
+                return (T)(Object)Serializer.Clone(go);
             }
             if (original is Component c)
             {
-                GameObject copy = Cloner.Clone(c.gameObject);
+                GameObject copy = Serializer.Clone(c.gameObject);
                 return (T)(Object)copy.m_components[c.gameObject.m_components.IndexOf(c)];
             }
             Object o = (Object)original.MemberwiseClone();
@@ -122,9 +122,26 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        /// <summary>Instantiate 的复制：像 Unity 那样只复制序列化字段（公有字段和替身自身的状态），引用到被复制层级内的对象改指到副本</summary>
-        private static class Cloner
+        /// <summary>像 Unity 的序列化那样：新组件的公有字段不留 null；Instantiate 只复制序列化字段（公有字段和替身自身的状态），引用到被复制层级内的对象改指到副本</summary>
+        internal static class Serializer
         {
+            /// <summary>null 的公有字符串、数组、List、可序列化类字段给出空值</summary>
+            public static void InitDefaults(Component c)
+            {
+                for (Type t = c.GetType(); t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                {
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                    {
+                        Type ft = f.FieldType;
+                        if (f.GetValue(c) != null || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Object).IsAssignableFrom(ft) || !Serialized(ft) || ft.IsValueType)
+                        {
+                            continue;
+                        }
+                        f.SetValue(c, ft == typeof(string) ? "" : ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft, true));
+                    }
+                }
+            }
+
             public static GameObject Clone(GameObject original)
             {
                 Dictionary<Object, Object> map = new Dictionary<Object, Object>();
@@ -169,7 +186,7 @@ namespace UnityEngine
                     bool engine = t.Assembly == typeof(Object).Assembly;
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if ((f.Attributes & FieldAttributes.NotSerialized) == 0 && !f.IsInitOnly && (engine || f.IsPublic) && Serialized(f.FieldType))
+                        if (!f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly && (engine || f.IsPublic) && Serialized(f.FieldType))
                         {
                             f.SetValue(dst, CloneValue(f.GetValue(src), map));
                         }

@@ -44,6 +44,8 @@ namespace UnityEngine
             Time.time = 0f;
             Time.frameCount = 0;
             Input.Reset();
+            Font.ResetEvent();
+            Screen.SetResolution(1280, 720, false);
             PersistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "HaiYangDaRen");
         }
 
@@ -78,6 +80,10 @@ namespace UnityEngine
                 }
             }
             Run("LateUpdate");
+            foreach (UI.Graphic g in Object.FindObjectsOfType<UI.Graphic>())
+            {
+                g.RebuildIfDirty();
+            }
             Run("OnGUI");
             foreach (Coroutine c in s_coroutines.ToArray())
             {
@@ -139,6 +145,12 @@ namespace UnityEngine
         public static void Focus(bool focus)
         {
             Broadcast("OnApplicationFocus", focus);
+        }
+
+        /// <summary>动态字体的贴图重建了：发出 Font.textureRebuilt</summary>
+        public static void RebuildFontTexture(Font font)
+        {
+            Font.InvokeTextureRebuilt(font);
         }
 
         internal static void Broadcast(string method, params object[] args)
