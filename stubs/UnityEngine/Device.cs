@@ -15,8 +15,8 @@ namespace UnityEngine
     /// <summary>没有真窗口：窗口 1280x720，显示器 1920x1080</summary>
     public static class Screen
     {
-        public static int width { get; private set; }
-        public static int height { get; private set; }
+        public static int width { get; private set; } = 1280;
+        public static int height { get; private set; } = 720;
 
         public static Resolution currentResolution
         {

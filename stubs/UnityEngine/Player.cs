@@ -19,11 +19,11 @@ namespace UnityEngine
         public static bool HasQuit { get; internal set; }
 
         /// <summary>Application.persistentDataPath 指向的可写目录（测试可改）</summary>
-        public static string PersistentDataPath { get; set; }
+        public static string PersistentDataPath { get; set; } = DefaultDataPath;
 
-        static Player()
+        private static string DefaultDataPath
         {
-            Reset();
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "HaiYangDaRen"); }
         }
 
         /// <summary>回到空世界：现有物体都算已销毁（不调用回调），时间、输入、退出状态、日志订阅清零</summary>
@@ -46,7 +46,7 @@ namespace UnityEngine
             Input.Reset();
             Font.ResetEvent();
             Screen.SetResolution(1280, 720, false);
-            PersistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "HaiYangDaRen");
+            PersistentDataPath = DefaultDataPath;
         }
 
         /// <summary>跑一帧，deltaTime 秒</summary>
