@@ -19,11 +19,11 @@ namespace UnityEngine
         public static bool HasQuit { get; internal set; }
 
         /// <summary>Application.persistentDataPath 指向的可写目录（测试可改）</summary>
-        public static string PersistentDataPath { get; set; }
+        public static string PersistentDataPath { get; set; } = DefaultDataPath;
 
-        static Player()
+        private static string DefaultDataPath
         {
-            Reset();
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "HaiYangDaRen"); }
         }
 
         /// <summary>回到空世界：现有物体都算已销毁（不调用回调），时间、输入、退出状态、日志订阅清零</summary>
@@ -44,7 +44,9 @@ namespace UnityEngine
             Time.time = 0f;
             Time.frameCount = 0;
             Input.Reset();
-            PersistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "HaiYangDaRen");
+            Font.ResetEvent();
+            Screen.SetResolution(1280, 720, false);
+            PersistentDataPath = DefaultDataPath;
         }
 
         /// <summary>跑一帧，deltaTime 秒</summary>
@@ -78,6 +80,10 @@ namespace UnityEngine
                 }
             }
             Run("LateUpdate");
+            foreach (UI.Graphic g in Object.FindObjectsOfType<UI.Graphic>())
+            {
+                g.RebuildIfDirty();
+            }
             Run("OnGUI");
             foreach (Coroutine c in s_coroutines.ToArray())
             {
@@ -139,6 +145,12 @@ namespace UnityEngine
         public static void Focus(bool focus)
         {
             Broadcast("OnApplicationFocus", focus);
+        }
+
+        /// <summary>动态字体的贴图重建了：发出 Font.textureRebuilt</summary>
+        public static void RebuildFontTexture(Font font)
+        {
+            Font.InvokeTextureRebuilt(font);
         }
 
         internal static void Broadcast(string method, params object[] args)
