@@ -1,5 +1,7 @@
 using LuaInterface;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests.Lua
@@ -14,6 +16,103 @@ namespace Game.Tests.Lua
             LuaState lua = new LuaState();
             LuaBinder.Bind(lua);
             return lua;
+        }
+
+        private static GameObject Child(GameObject parent, string name, float x = 0)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent.transform);
+            go.transform.position = new Vector3(x, 0, 0);
+            return go;
+        }
+
+        [Fact]
+        public void LuaReachesWrappedClassesWordFilterAndPointerCallbacks()
+        {
+            LuaState lua = NewLua();
+            new GameObject("AssetsManager").AddComponent<AssetsManager>();
+            EventBehavior eb = new GameObject("button").AddComponent<EventBehavior>();
+            ShaderProperty sp = new GameObject("fx").AddComponent<ShaderProperty>();
+            sp.material = new Material();
+            lua.DoString(@"
+                local am = AssetsManager.Get()
+                assert(am == AssetsManager.Get() and tostring(am) == tostring(am) and tostring(am):find('AssetsManager'))
+                assert(am:ValidateText('你是傻逼吧') == '你是*吧' and am:ValidateTextBool('去死') and not am:ValidateTextBool('你好'))
+                assert(am:GetCText()[1] == '傻逼' and am:GetSprite('none') == nil)
+                am.a = am.a
+                local d = AssetsData.New()
+                d.name = 'coin'
+                assert(d.name == 'coin' and d.sprite == nil)
+                local ok, err = pcall(AssetsData.New, 1)
+                assert(not ok and err:find('invalid arguments to ctor method: AssetsData.New'), err)
+                ok, err = pcall(am.ValidateText, am, {})
+                assert(not ok and err:find('string expected, got table'), err)
+                log = {}
+                function hook(eb, sp)
+                    eb:SetOnPointerDownEvent(function(e) log[#log + 1] = 'down'; ev = e end)
+                    eb:SetOnPointerUpEvent(function(e, size) log[#log + 1] = 'up ' .. size.x end)
+                    eb.onPointerDragEvent = function(size) log[#log + 1] = 'drag ' .. size.x end
+                    eb:SetOnPointerDragEvent(eb.onPointerDragEvent)
+                    sp:SetNum(3)
+                    sp.TimeFlag = true
+                end");
+            lua.GetFunction("hook").Call(eb, sp);
+            Player.SetMousePosition(new Vector3(10, 0, 0));
+            eb.OnPointerDown(new PointerEventData(null));
+            Player.SetMousePosition(new Vector3(40, 0, 0));
+            Player.Frame(0.02f);
+            lua.DoString("function up(eb) eb:OnPointerUp(ev) end");
+            lua.GetFunction("up").Call(eb);
+            lua.DoString("assert(table.concat(log, ',') == 'down,drag 30.0,up 30.0', table.concat(log, ','))");
+            Assert.Equal(3f, sp.material.GetFloat(ShaderProperty.NumProperty));
+            Assert.True(sp.TimeFlag);
+        }
+
+        [Fact]
+        public void CarouselTurnsCardsAndCallsLua()
+        {
+            LuaState lua = NewLua();
+            lua.DoString(@"
+                log = {}
+                function onStart() log[#log + 1] = 'start' end
+                function onEnd(name) log[#log + 1] = 'end ' .. name end
+                function onClick(name) log[#log + 1] = 'click ' .. name end");
+            GameObject root = new GameObject("carousel");
+            GameObject frame = Child(root, "frame");
+            GameObject[] cards = new GameObject[3];
+            float[] xs = { 0, -300, 300 };
+            for (int i = 0; i < 3; i++)
+            {
+                cards[i] = Child(Child(frame, "pos" + (i + 1), xs[i]), "card" + (i + 1), xs[i]);
+                cards[i].AddComponent<Image>();
+                Child(cards[i], "icon", xs[i]).AddComponent<Image>();
+            }
+            Child(root, "dragArea");
+            DragPanel panel = DragPanel.Init(root);
+            panel.SetOnStartDrag(lua.GetFunction("onStart")).SetOnEndDrag(lua.GetFunction("onEnd")).SetOnCenterClick(lua.GetFunction("onClick"));
+            EventBehavior area = root.transform.FindChild("dragArea").GetComponent<EventBehavior>();
+            PointerEventData data = new PointerEventData(null);
+
+            Player.SetMousePosition(new Vector3(100, 0, 0));
+            area.OnPointerDown(data);
+            Player.SetMousePosition(new Vector3(300, 0, 0));
+            Player.Frame(0.1f);
+            Assert.Equal(-240f, cards[1].transform.position.x, 3);
+            area.OnPointerUp(data);
+            for (int i = 0; i < 10; i++)
+            {
+                Player.Frame(0.1f);
+            }
+            Assert.Equal(0f, cards[1].transform.position.x, 3);
+            Assert.Equal(300f, cards[0].transform.position.x, 3);
+            Assert.Equal(-300f, cards[2].transform.position.x, 3);
+            Assert.Equal(Color.white, cards[1].transform.FindChild("icon").GetComponent<Image>().color);
+
+            EventBehavior centre = cards[1].GetComponent<EventBehavior>();
+            centre.OnPointerDown(data);
+            Player.Frame(0.1f);
+            centre.OnPointerUp(data);
+            lua.DoString("assert(table.concat(log, ',') == 'start,start,end card2,click card2', table.concat(log, ','))");
         }
 
         [Fact]
@@ -46,23 +145,29 @@ namespace Game.Tests.Lua
         }
 
         [Fact]
-        public void WrongArgumentsRaiseLuaErrorsThatPcallCatches()
+        public void RecyclingListFilledFromLuaCreatesItemsAndCallsSetter()
         {
             LuaState lua = NewLua();
-            HuoyueAnimation wheel = new GameObject("wheel").AddComponent<HuoyueAnimation>();
+            GameObject list = new GameObject("list");
+            ScrollG scroll = list.AddComponent<ScrollG>();
+            scroll.content = Child(list, "content").AddComponent<RectTransform>();
+            GameObject row = new GameObject("row");
+            row.AddComponent<RectTransform>();
+            // 显示顺序 strOrder 没有 wrap，AddLuaItemData 也不填它：由 C# 一侧给出
+            scroll.strOrder.AddRange(new long[] { 101, 102, 103, 104, 105 });
             lua.DoString(@"
-                function check(wheel)
-                    local ok, err = pcall(wheel.Play, wheel)
-                    assert(not ok and err:find(""no overload for method takes '1' arguments""), err)
-                    ok, err = pcall(function() wheel.StartTime = 'slow' end)
-                    assert(not ok and err:find('number expected, got string'), err)
-                    ok, err = pcall(function() wheel.Nothing = 1 end)
-                    assert(not ok and err:find('Nothing does not exist'), err)
-                    wheel.StartTime = 2
-                    assert(wheel.StartTime == 2 and wheel == wheel and tostring(wheel):find('wheel'))
+                seen = {}
+                function fill(scroll, row)
+                    scroll.ShowSize = 3
+                    scroll.Creater = function(n) return row end
+                    scroll:Init(function(go, index, data) seen[#seen + 1] = index .. '=' .. data.name .. ' ' .. tostring(go) end)
+                    for i = 1, 5 do scroll:AddLuaItemData(100 + i, { name = 'item' .. i }) end
+                    scroll:UpdateAllData()
                 end");
-            lua.GetFunction("check").Call(wheel);
-            Assert.Equal(2f, wheel.StartTime);
+            lua.GetFunction("fill").Call(scroll, row);
+            Player.Frame(0.02f);
+            lua.DoString("local s = table.concat(seen, ',') assert(s:find('^0=item1 row%(Clone%).*,1=item2 .*,2=item3 ') and #seen == 3, s)");
+            Assert.Equal(3, scroll.content.childCount);
         }
     }
 }

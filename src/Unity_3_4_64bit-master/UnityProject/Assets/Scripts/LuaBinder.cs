@@ -7,6 +7,11 @@ public static class LuaBinder
 {
     public static void Bind(LuaState L)
     {
+        AssetsDataWrap.Register(L);
+        AssetsManagerWrap.Register(L);
+        EventBehaviorWrap.Register(L);
         HuoyueAnimationWrap.Register(L);
+        ScrollGWrap.Register(L);
+        ShaderPropertyWrap.Register(L);
     }
 }
