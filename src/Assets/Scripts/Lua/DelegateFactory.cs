@@ -46,7 +46,7 @@ public static class DelegateFactory
     /// <summary>
     /// 委托背后的 Lua 函数（与 self）
     /// </summary>
-    public class LuaCall
+    class LuaCall
     {
         LuaFunction func;
         LuaTable self;
