@@ -67,11 +67,6 @@ namespace UnityEngine
         {
             get { return m_text; }
         }
-
-        public byte[] bytes
-        {
-            get { return System.Text.Encoding.UTF8.GetBytes(m_text); }
-        }
     }
 
     /// <summary>异步操作；替身里的加载都是同步完成的</summary>
@@ -80,11 +75,6 @@ namespace UnityEngine
         public bool isDone
         {
             get { return true; }
-        }
-
-        public float progress
-        {
-            get { return 1f; }
         }
     }
 
@@ -120,10 +110,6 @@ namespace UnityEngine
         {
             string[] parts = Path.GetFileNameWithoutExtension(name).Split('&');
             return new Object[] { new Object { name = parts[parts.Length - 1] } };
-        }
-
-        public void Unload(bool unloadAllLoadedObjects)
-        {
         }
     }
 }

@@ -126,21 +126,9 @@ namespace UnityEngine
             File.WriteAllLines(FilePath, lines);
         }
 
-        public static string GetString(string key, string defaultValue = "")
-        {
-            string value;
-            return Load().TryGetValue(key, out value) ? value : defaultValue;
-        }
-
         public static void SetInt(string key, int value)
         {
             SetString(key, value.ToString());
-        }
-
-        public static int GetInt(string key, int defaultValue = 0)
-        {
-            int value;
-            return int.TryParse(GetString(key, null), out value) ? value : defaultValue;
         }
     }
 }

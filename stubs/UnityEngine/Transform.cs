@@ -109,11 +109,6 @@ namespace UnityEngine
             gameObject.RefreshState();
         }
 
-        public int GetSiblingIndex()
-        {
-            return m_parent == null ? 0 : m_parent.m_children.IndexOf(this);
-        }
-
         public void SetAsFirstSibling()
         {
             if (m_parent != null)
