@@ -153,8 +153,6 @@ namespace Game.Tests.Lua
             scroll.content = Child(list, "content").AddComponent<RectTransform>();
             GameObject row = new GameObject("row");
             row.AddComponent<RectTransform>();
-            // 显示顺序 strOrder 没有 wrap，AddLuaItemData 也不填它：由 C# 一侧给出
-            scroll.strOrder.AddRange(new long[] { 101, 102, 103, 104, 105 });
             lua.DoString(@"
                 seen = {}
                 function fill(scroll, row)

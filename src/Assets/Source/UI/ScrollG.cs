@@ -26,6 +26,7 @@ public class ScrollG : ScrollRect
     public bool isStart = false;
     public void AddLuaItemData(long id, LuaInterface.LuaTable data)
     {
+        if (!LuaItems.ContainsKey(id)) strOrder.Add(id);
         if (LuaItems.ContainsKey(id))
             LuaItems[id] = data;
         else
