@@ -111,5 +111,10 @@ namespace UnityEngine
             string[] parts = Path.GetFileNameWithoutExtension(name).Split('&');
             return new Object[] { new Object { name = parts[parts.Length - 1] } };
         }
+
+        /// <summary>替身的包不占内存：卸载没有要放的东西</summary>
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+        }
     }
 }
