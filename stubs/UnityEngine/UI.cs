@@ -224,6 +224,20 @@ namespace UnityEngine.UI
 
         public bool alignByGeometry { get; set; }
 
+        public int fontSize { get; set; } = 14;
+
+        /// <summary>替身不排字形：每个字宽一个字号</summary>
+        public float preferredWidth
+        {
+            get { return m_text.Length * fontSize; }
+        }
+
+        /// <summary>一行高一个字号</summary>
+        public float preferredHeight
+        {
+            get { return fontSize; }
+        }
+
         /// <summary>字体贴图变了：重建网格</summary>
         public void FontTextureChanged()
         {

@@ -8,5 +8,11 @@ public static class LuaBinder
     public static void Bind(LuaState L)
     {
         HuoyueAnimationWrap.Register(L);
+        AnimationFaceWrap.Register(L);
+        ChatElementWrap.Register(L);
+        ChatTextWrap.Register(L);
+        ChatImageWrap.Register(L);
+        ChatFaceWrap.Register(L);
+        SingletonObject_ResourceManagerWrap.Register(L);
     }
 }
