@@ -7,12 +7,17 @@ public static class LuaBinder
 {
     public static void Bind(LuaState L)
     {
-        HuoyueAnimationWrap.Register(L);
         AnimationFaceWrap.Register(L);
+        AssetsDataWrap.Register(L);
+        AssetsManagerWrap.Register(L);
         ChatElementWrap.Register(L);
-        ChatTextWrap.Register(L);
-        ChatImageWrap.Register(L);
         ChatFaceWrap.Register(L);
+        ChatImageWrap.Register(L);
+        ChatTextWrap.Register(L);
+        EventBehaviorWrap.Register(L);
+        HuoyueAnimationWrap.Register(L);
+        ScrollGWrap.Register(L);
+        ShaderPropertyWrap.Register(L);
         SingletonObject_ResourceManagerWrap.Register(L);
     }
 }
