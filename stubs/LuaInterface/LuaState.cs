@@ -139,6 +139,21 @@ return H";
         }
 
         /// <summary>
+        /// 启动：标准库已在构造时打开；像 ToLua 一样让 Lua 的 print 写进 Unity 日志
+        /// </summary>
+        public void Start()
+        {
+            const string print = "local log = ... print = function(...) local t = table.pack(...) for i = 1, t.n do t[i] = tostring(t[i]) end log(table.concat(t, '\\t')) end";
+            m_Lua.LoadBuffer(Encoding.UTF8.GetBytes(print), "=tolua.print");
+            PushFunction(L =>
+            {
+                UnityEngine.Debug.Log(ToLua.ToString(L, 1));
+                return 0;
+            });
+            m_Lua.PCall(1, 0, 0);
+        }
+
+        /// <summary>
         /// 按 "a.b.c" 取全局表，没有则返回 null
         /// </summary>
         public LuaTable GetTable(string fullPath, bool beLogMiss = true)

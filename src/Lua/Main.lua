@@ -1,0 +1,20 @@
+-- Lua 入口：GameApp 加载本文件后调用 Main，之后网络消息、焦点和退出都交到这里
+
+function Main()
+    print("Main: Lua 开始运行")
+end
+
+-- C# 没有处理的网络消息：只记下消息号，不认识的消息体 ar 不读
+function OnNetMessage(firstID, secondID, ar)
+    print("OnNetMessage", firstID, secondID)
+end
+
+function OnApplicationFocus(focus)
+    print("OnApplicationFocus", focus)
+end
+
+-- Launcher 拦下退出交给这里；Lua 没有要收尾的，放行退出
+function OnApplicationQuit()
+    print("OnApplicationQuit")
+    UnityDLL.GameLogic.Common.ByUtil.ApplicatoinQuit()
+end
