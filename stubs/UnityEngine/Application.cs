@@ -24,10 +24,10 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; } = -1;
 
-        /// <summary>运行程序旁边的 StreamingAssets</summary>
+        /// <summary>随包资源目录（Player.StreamingAssetsPath，默认是运行程序旁边的 StreamingAssets）</summary>
         public static string streamingAssetsPath
         {
-            get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); }
+            get { return Player.StreamingAssetsPath; }
         }
 
         /// <summary>可写目录（Player.PersistentDataPath）</summary>

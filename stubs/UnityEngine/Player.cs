@@ -21,6 +21,14 @@ namespace UnityEngine
         /// <summary>Application.persistentDataPath 指向的可写目录（测试可改）</summary>
         public static string PersistentDataPath { get; set; } = DefaultDataPath;
 
+        /// <summary>Application.streamingAssetsPath 指向的随包资源目录（测试可改）</summary>
+        public static string StreamingAssetsPath { get; set; } = DefaultStreamingAssetsPath;
+
+        private static string DefaultStreamingAssetsPath
+        {
+            get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); }
+        }
+
         private static string DefaultDataPath
         {
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "HaiYangDaRen"); }
@@ -47,6 +55,7 @@ namespace UnityEngine
             Font.ResetEvent();
             Screen.SetResolution(1280, 720, false);
             PersistentDataPath = DefaultDataPath;
+            StreamingAssetsPath = DefaultStreamingAssetsPath;
         }
 
         /// <summary>跑一帧，deltaTime 秒</summary>
