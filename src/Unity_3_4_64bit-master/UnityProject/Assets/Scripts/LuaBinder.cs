@@ -19,5 +19,6 @@ public static class LuaBinder
         ScrollGWrap.Register(L);
         ShaderPropertyWrap.Register(L);
         SingletonObject_ResourceManagerWrap.Register(L);
+        UnityDLL_GameLogic_BYComponent_UILoadingWrap.Register(L);
     }
 }
