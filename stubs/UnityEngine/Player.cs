@@ -34,6 +34,9 @@ namespace UnityEngine
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "HaiYangDaRen"); }
         }
 
+        /// <summary>上一帧 OnGUI 里 GUILayout.Box 给出的文字</summary>
+        public static List<string> GuiBoxes { get; } = new List<string>();
+
         /// <summary>回到空世界：现有物体都算已销毁（不调用回调），时间、输入、退出状态、日志订阅清零</summary>
         public static void Reset()
         {
@@ -52,6 +55,7 @@ namespace UnityEngine
             Time.time = 0f;
             Time.frameCount = 0;
             Input.Reset();
+            GuiBoxes.Clear();
             Font.ResetEvent();
             Screen.SetResolution(1280, 720, false);
             PersistentDataPath = DefaultDataPath;
@@ -93,6 +97,7 @@ namespace UnityEngine
             {
                 g.RebuildIfDirty();
             }
+            GuiBoxes.Clear();
             Run("OnGUI");
             foreach (Coroutine c in s_coroutines.ToArray())
             {

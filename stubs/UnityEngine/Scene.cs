@@ -195,11 +195,12 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>即时 GUI：什么也不画</summary>
+    /// <summary>即时 GUI：什么也不画，只记下这一帧给出的文字（Player.GuiBoxes）</summary>
     public static class GUILayout
     {
         public static void Box(string text, params GUILayoutOption[] options)
         {
+            Player.GuiBoxes.Add(text);
         }
     }
 
