@@ -16,8 +16,16 @@ public static class LuaBinder
         ChatTextWrap.Register(L);
         EventBehaviorWrap.Register(L);
         HuoyueAnimationWrap.Register(L);
+        Network_Net_LYBSerializerInWrap.Register(L);
+        Network_Net_LYBSerializerOutWrap.Register(L);
+        Network_Net_LYBStreamInWrap.Register(L);
+        Network_Net_LYBStreamOutWrap.Register(L);
+        Network_Net_LYBStreamWrap.Register(L);
+        Network_Net_TBinaryDataWrap.Register(L);
+        Network_Net_TMemoryBufferExWrap.Register(L);
         ScrollGWrap.Register(L);
         ShaderPropertyWrap.Register(L);
         SingletonObject_ResourceManagerWrap.Register(L);
+        Thrift_Transport_TTransportWrap.Register(L);
     }
 }
