@@ -21,6 +21,10 @@ namespace UnityEngine
             Player.s_gameObjects.Add(this);
         }
 
+        public string tag { get; set; } = "Untagged";
+
+        public int layer { get; set; }
+
         public Transform transform
         {
             get { return (Transform)m_components[0]; }
@@ -62,12 +66,25 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>按标签找一个激活的物体</summary>
+        public static GameObject FindWithTag(string tag)
+        {
+            foreach (GameObject go in Player.s_gameObjects)
+            {
+                if (!go.m_destroyed && go.tag == tag && go.activeInHierarchy)
+                {
+                    return go;
+                }
+            }
+            return null;
+        }
+
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));
         }
 
-        internal Component AddComponent(Type type)
+        public Component AddComponent(Type type)
         {
             foreach (RequireComponent require in type.GetCustomAttributes(typeof(RequireComponent), true))
             {

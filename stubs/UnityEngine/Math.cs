@@ -175,6 +175,12 @@ namespace UnityEngine
             return Axis(0f, 1f, 0f, euler.y) * Axis(1f, 0f, 0f, euler.x) * Axis(0f, 0f, 1f, euler.z);
         }
 
+        public static Quaternion AngleAxis(float angle, Vector3 axis)
+        {
+            Vector3 n = axis * (1f / axis.magnitude);
+            return Axis(n.x, n.y, n.z, angle);
+        }
+
         private static Quaternion Axis(float ax, float ay, float az, float degrees)
         {
             float half = degrees * Mathf.Deg2Rad / 2f;

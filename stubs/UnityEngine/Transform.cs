@@ -53,6 +53,39 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
+        public Vector3 forward
+        {
+            get { return rotation * new Vector3(0f, 0f, 1f); }
+        }
+
+        public Vector3 right
+        {
+            get { return rotation * new Vector3(1f, 0f, 0f); }
+        }
+
+        public Vector3 up
+        {
+            get { return rotation * Vector3.up; }
+        }
+
+        /// <summary>绕自身的轴转（先 z，再 x，再 y）</summary>
+        public void Rotate(Vector3 eulers)
+        {
+            m_localRotation = m_localRotation * Quaternion.Euler(eulers);
+        }
+
+        /// <summary>绕自身的轴 axis 转 angle 度</summary>
+        public void Rotate(Vector3 axis, float angle)
+        {
+            m_localRotation = m_localRotation * Quaternion.AngleAxis(angle, axis);
+        }
+
+        /// <summary>z 轴朝向世界坐标的一点</summary>
+        public void LookAt(Vector3 worldPosition)
+        {
+            rotation = Quaternion.LookRotation(worldPosition - position);
+        }
+
         public Vector3 lossyScale
         {
             get { return m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale); }
