@@ -144,6 +144,20 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>本物体上的全部 T（不论是否激活）</summary>
+        public T[] GetComponents<T>()
+        {
+            List<T> found = new List<T>();
+            foreach (Component c in m_components)
+            {
+                if (c is T t && !c.m_destroyed)
+                {
+                    found.Add(t);
+                }
+            }
+            return found.ToArray();
+        }
+
         /// <summary>自己和激活的子物体上第一个 T</summary>
         public T GetComponentInChildren<T>()
         {
