@@ -16,9 +16,11 @@ public static class LuaBinder
         ChatTextWrap.Register(L);
         EventBehaviorWrap.Register(L);
         HuoyueAnimationWrap.Register(L);
+        Manager_ObjectManagerWrap.Register(L);
         ScrollGWrap.Register(L);
         ShaderPropertyWrap.Register(L);
         SingletonObject_ResourceManagerWrap.Register(L);
         UnityDLL_GameLogic_BYComponent_UILoadingWrap.Register(L);
+        UnityDLL_GameLogic_Common_BezierWrap.Register(L);
     }
 }
