@@ -17,9 +17,17 @@ public static class LuaBinder
         EventBehaviorWrap.Register(L);
         HuoyueAnimationWrap.Register(L);
         Manager_ObjectManagerWrap.Register(L);
+        Network_Net_LYBSerializerInWrap.Register(L);
+        Network_Net_LYBSerializerOutWrap.Register(L);
+        Network_Net_LYBStreamInWrap.Register(L);
+        Network_Net_LYBStreamOutWrap.Register(L);
+        Network_Net_LYBStreamWrap.Register(L);
+        Network_Net_TBinaryDataWrap.Register(L);
+        Network_Net_TMemoryBufferExWrap.Register(L);
         ScrollGWrap.Register(L);
         ShaderPropertyWrap.Register(L);
         SingletonObject_ResourceManagerWrap.Register(L);
+        Thrift_Transport_TTransportWrap.Register(L);
         UnityDLL_GameLogic_BYComponent_UILoadingWrap.Register(L);
         UnityDLL_GameLogic_Common_BezierWrap.Register(L);
     }
