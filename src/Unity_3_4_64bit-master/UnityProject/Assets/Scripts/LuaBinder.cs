@@ -16,6 +16,7 @@ public static class LuaBinder
         ChatTextWrap.Register(L);
         EventBehaviorWrap.Register(L);
         HuoyueAnimationWrap.Register(L);
+        Manager_ObjectManagerWrap.Register(L);
         Network_Net_LYBSerializerInWrap.Register(L);
         Network_Net_LYBSerializerOutWrap.Register(L);
         Network_Net_LYBStreamInWrap.Register(L);
@@ -28,5 +29,6 @@ public static class LuaBinder
         SingletonObject_ResourceManagerWrap.Register(L);
         Thrift_Transport_TTransportWrap.Register(L);
         UnityDLL_GameLogic_BYComponent_UILoadingWrap.Register(L);
+        UnityDLL_GameLogic_Common_BezierWrap.Register(L);
     }
 }
