@@ -4,9 +4,9 @@ function Main()
     print("Main: Lua 开始运行")
 end
 
--- C# 没有处理的网络消息：只记下消息号，不认识的消息体 ar 不读
+-- C# 没有处理的网络消息：只记下消息号和正文长度，不认识的正文 ar 不读
 function OnNetMessage(firstID, secondID, ar)
-    print("OnNetMessage", firstID, secondID)
+    print("OnNetMessage", firstID, secondID, ar.Size)
 end
 
 function OnApplicationFocus(focus)

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace GameLogic.BYComponent
 {
     /// <summary>
-    /// 屏幕上的调试输出：每种 OutputType 一行，在 OnGUI 里画出；第一次 Output 时创建
+    /// 屏幕上的调试输出：每种 OutputType 一行（最近一次给的文字），在 OnGUI 里画出；第一次 Output 时创建
     /// </summary>
     public class OutputPanel : MonoBehaviour
     {
@@ -32,7 +32,7 @@ namespace GameLogic.BYComponent
         {
             foreach (KeyValuePair<OutputType, string> line in lines)
             {
-                GUILayout.Box(line.Key + ": " + line.Value);
+                GUILayout.Box(line.Value);
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using UnityEngine;
 
 namespace UnityDLL.GameLogic.Common
@@ -8,6 +9,48 @@ namespace UnityDLL.GameLogic.Common
     /// </summary>
     public static class ByUtil
     {
+        /// <summary>
+        /// 游戏自己要退出（ApplicatoinQuit）：Launcher 不再拦下退出
+        /// </summary>
+        public static bool isPrepareQuit;
+
+        /// <summary>
+        /// 登录器给的服务器（同 Launcher）
+        /// </summary>
+        public static string ServerId { get { return global::GameLogic.Launcher.Instance.ServerId; } }
+        public static string IP { get { return global::GameLogic.Launcher.Instance.IP; } }
+        public static ushort Port { get { return global::GameLogic.Launcher.Instance.Port; } }
+
+        /// <summary>
+        /// 运行在 Windows 上的客户端
+        /// </summary>
+        public static bool IsWindowsClient()
+        {
+            return OperatingSystem.IsWindows();
+        }
+
+        public static void ApplicatoinQuit()
+        {
+            isPrepareQuit = true;
+            Application.Quit();
+        }
+
+        /// <summary>
+        /// 平台用户名去掉空白和控制字符（\u001F 是登录串的分隔符）
+        /// </summary>
+        public static string GetFilterName(string name)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (char c in name)
+            {
+                if (!char.IsWhiteSpace(c) && !char.IsControl(c))
+                {
+                    sb.Append(c);
+                }
+            }
+            return sb.ToString();
+        }
+
         /// <summary>
         /// 物体自身或其下（激活的，深度优先）第一个类型名为 typeName 的组件（基类的名字也算），没有时为 null
         /// </summary>

@@ -30,5 +30,6 @@ public static class LuaBinder
         Thrift_Transport_TTransportWrap.Register(L);
         UnityDLL_GameLogic_BYComponent_UILoadingWrap.Register(L);
         UnityDLL_GameLogic_Common_BezierWrap.Register(L);
+        UnityDLL_GameLogic_Common_ByUtilWrap.Register(L);
     }
 }
