@@ -89,6 +89,29 @@ return H";
             PushFunction(ToLua.op_ToString);
             m_ToString = m_Lua.Ref(KRegistry.Index);
             GetClass(typeof(object));
+            PushFunction(TypeOf);
+            m_Lua.SetGlobal("typeof");
+        }
+
+        /// <summary>
+        /// Lua 的 typeof(类表)：BeginClass 注册的类的 System.Type
+        /// </summary>
+        static int TypeOf(IntPtr L)
+        {
+            KLua l = KLua.FromIntPtr(L);
+            LuaState state = Get(L);
+            foreach (KeyValuePair<Type, int> kv in state.m_Classes)
+            {
+                state.PushRef(l, kv.Value);
+                bool same = l.RawEqual(1, -1);
+                l.Pop(1);
+                if (same)
+                {
+                    ToLua.PushObject(L, kv.Key);
+                    return 1;
+                }
+            }
+            throw new LuaException("bad argument #1 to 'typeof' (class table expected, got " + LuaDLL.TypeName(l, 1) + ")");
         }
 
         int HelperRef(string name)
@@ -271,7 +294,7 @@ return H";
         }
 
         /// <summary>
-        /// 类型 t 的类表（注册表引用），没有则新建
+        /// 类型 t 的类表（注册表引用），没有则新建，连同它的基类链（查找经基类走到已注册的 wrap）
         /// </summary>
         int GetClass(Type t)
         {
@@ -284,6 +307,14 @@ return H";
                 m_Lua.Call(2, 1);
                 cls = m_Lua.Ref(KRegistry.Index);
                 m_Classes[t] = cls;
+                if (t.BaseType != null)
+                {
+                    PushRef(m_Lua, cls);
+                    LuaDLL.PushStr(m_Lua, ".base");
+                    PushRef(m_Lua, GetClass(t.BaseType));
+                    m_Lua.RawSet(-3);
+                    m_Lua.Pop(1);
+                }
             }
             return cls;
         }

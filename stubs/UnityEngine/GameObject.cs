@@ -132,7 +132,7 @@ namespace UnityEngine
             return c == null ? default(T) : (T)c;
         }
 
-        internal Component GetComponent(Type type)
+        public Component GetComponent(Type type)
         {
             foreach (Component c in m_components)
             {

@@ -273,6 +273,11 @@ namespace UnityEngine
             return m_gameObject.GetComponent<T>();
         }
 
+        public Component GetComponent(Type type)
+        {
+            return m_gameObject.GetComponent(type);
+        }
+
         public T GetComponentInChildren<T>()
         {
             return m_gameObject.GetComponentInChildren<T>();

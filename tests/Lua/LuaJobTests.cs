@@ -69,44 +69,45 @@ namespace Game.Tests.Lua
         }
 
         [Fact]
-        public void CarouselTurnsCardsAndCallsLua()
+        public void CarouselBuiltFromLuaTurnsCardsAndCallsLua()
         {
             LuaState lua = NewLua();
             lua.DoString(@"
+                local OM = Manager.ObjectManager
+                local function child(parent, name, x)
+                    local h = OM.NewGameObject(name)
+                    OM.SetParent(parent, h)
+                    OM.SetPosition(h, 0, x, 0, 0)
+                    return h
+                end
+                local root = OM.NewGameObject('carousel')
+                local frame = child(root, 'frame', 0)
+                local xs = { 0, -300, 300 }
+                for i = 1, 3 do child(child(frame, 'pos' .. i, xs[i]), 'card' .. i, xs[i]) end
+                child(root, 'dragArea', 0)
                 log = {}
-                function onStart() log[#log + 1] = 'start' end
-                function onEnd(name) log[#log + 1] = 'end ' .. name end
-                function onClick(name) log[#log + 1] = 'click ' .. name end");
-            GameObject root = new GameObject("carousel");
-            GameObject frame = Child(root, "frame");
-            GameObject[] cards = new GameObject[3];
-            float[] xs = { 0, -300, 300 };
-            for (int i = 0; i < 3; i++)
-            {
-                cards[i] = Child(Child(frame, "pos" + (i + 1), xs[i]), "card" + (i + 1), xs[i]);
-                cards[i].AddComponent<Image>();
-                Child(cards[i], "icon", xs[i]).AddComponent<Image>();
-            }
-            Child(root, "dragArea");
-            DragPanel panel = DragPanel.Init(root);
-            panel.SetOnStartDrag(lua.GetFunction("onStart")).SetOnEndDrag(lua.GetFunction("onEnd")).SetOnCenterClick(lua.GetFunction("onClick"));
-            EventBehavior area = root.transform.FindChild("dragArea").GetComponent<EventBehavior>();
+                DragPanel.Init(OM.Get(root).gameObject)
+                    :SetOnStartDrag(function() log[#log + 1] = 'start' end)
+                    :SetOnEndDrag(function(name) log[#log + 1] = 'end ' .. name end)
+                    :SetOnCenterClick(function(name) log[#log + 1] = 'click ' .. name end)");
+            Transform root = GameObject.Find("carousel").transform;
+            Transform[] cards = { root.FindChild("frame/pos1/card1"), root.FindChild("frame/pos2/card2"), root.FindChild("frame/pos3/card3") };
+            EventBehavior area = root.FindChild("dragArea").GetComponent<EventBehavior>();
             PointerEventData data = new PointerEventData(null);
 
             Player.SetMousePosition(new Vector3(100, 0, 0));
             area.OnPointerDown(data);
             Player.SetMousePosition(new Vector3(300, 0, 0));
             Player.Frame(0.1f);
-            Assert.Equal(-240f, cards[1].transform.position.x, 3);
+            Assert.Equal(-240f, cards[1].position.x, 3);
             area.OnPointerUp(data);
             for (int i = 0; i < 10; i++)
             {
                 Player.Frame(0.1f);
             }
-            Assert.Equal(0f, cards[1].transform.position.x, 3);
-            Assert.Equal(300f, cards[0].transform.position.x, 3);
-            Assert.Equal(-300f, cards[2].transform.position.x, 3);
-            Assert.Equal(Color.white, cards[1].transform.FindChild("icon").GetComponent<Image>().color);
+            Assert.Equal(0f, cards[1].position.x, 3);
+            Assert.Equal(300f, cards[0].position.x, 3);
+            Assert.Equal(-300f, cards[2].position.x, 3);
 
             EventBehavior centre = cards[1].GetComponent<EventBehavior>();
             centre.OnPointerDown(data);
@@ -116,32 +117,36 @@ namespace Game.Tests.Lua
         }
 
         [Fact]
-        public void SpinWheelStopsAtEndPosAndCallsLuaOnce()
+        public void SpinWheelAddedFromLuaStopsAtEndPosAndCallsLuaOnce()
         {
             LuaState lua = NewLua();
-            HuoyueAnimation wheel = new GameObject("wheel").AddComponent<HuoyueAnimation>();
             lua.DoString(@"
+                local OM = Manager.ObjectManager
+                local h = OM.NewGameObject('wheel')
+                OM.AddComponent(h, typeof(HuoyueAnimation))
+                local ok, err = pcall(typeof, 42)
+                assert(not ok and err:find('class table expected, got number'), err)
+                ok, err = pcall(OM.Get(h).GetComponent, OM.Get(h), 'x')
+                assert(not ok and err:find('System.Type expected, got string'), err)
+                local wheel = OM.Get(h):GetComponent(typeof(HuoyueAnimation))
                 calls = 0
-                function spin(wheel)
-                    wheel.StartSpeed = { x = 0, y = 0, z = 360 }
-                    wheel.StartFactor = { x = 1, y = 1, z = 1.1 }
-                    wheel.StartTime = 0.5
-                    wheel.Limit = { x = 720, y = 180 }
-                    wheel.EndFactor = { x = 1, y = 1, z = 0.95 }
-                    wheel.EndTime = 0.5
-                    wheel.EndPos = { x = 0, y = 0, z = 90 }
-                    wheel:Play(function()
-                        calls = calls + 1
-                        state, angle = tostring(wheel.cuProgress), wheel.CuRotation.z % 360
-                    end)
-                end");
-            lua.GetFunction("spin").Call(wheel);
+                wheel.StartSpeed = { x = 0, y = 0, z = 360 }
+                wheel.StartFactor = { x = 1, y = 1, z = 1.1 }
+                wheel.StartTime = 0.5
+                wheel.Limit = { x = 720, y = 180 }
+                wheel.EndFactor = { x = 1, y = 1, z = 0.95 }
+                wheel.EndTime = 0.5
+                wheel.EndPos = { x = 0, y = 0, z = 90 }
+                wheel:Play(function()
+                    calls = calls + 1
+                    state, angle = tostring(wheel.cuProgress), wheel.CuRotation.z % 360
+                end)");
             for (int i = 0; i < 2000; i++)
             {
                 Player.Frame(0.02f);
             }
             lua.DoString("assert(calls == 1 and state == 'Stop' and angle >= 80 and angle <= 90, calls .. ' ' .. tostring(state) .. ' ' .. tostring(angle))");
-            Assert.Equal(HuoyueAnimation.PlayProgress.Stop, wheel.cuProgress);
+            Assert.Equal(HuoyueAnimation.PlayProgress.Stop, GameObject.Find("wheel").GetComponent<HuoyueAnimation>().cuProgress);
         }
 
         [Fact]

@@ -195,7 +195,8 @@ namespace Game.Tests.Scene
                 local p0, p1, mid = b:GetPos(0), b:GetPos(1), b:GetPos(0.5)
                 assert(p0.x == 0 and p0.y == 0 and p1.x == 8 and p1.y == 0, 'ends')
                 assert(mid.x == 4 and mid.y == 4, 'quadratic middle ' .. mid.x .. ',' .. mid.y)
-                assert(b:GetTP() ~= nil)
+                local tp = b:GetTP()
+                assert(tp.t == 0.5 and tp.p.x == 4 and tp.p.y == 4, 'GetTP')
                 b:SetPoints({ { x = 1, y = 2 }, { x = 3, y = 5 } })
                 local q = b:GetPos(1)
                 assert(q.x == 3 and q.y == 5, 'after SetPoints')");

@@ -14,6 +14,7 @@ public static class LuaBinder
         ChatFaceWrap.Register(L);
         ChatImageWrap.Register(L);
         ChatTextWrap.Register(L);
+        DragPanelWrap.Register(L);
         EventBehaviorWrap.Register(L);
         HuoyueAnimationWrap.Register(L);
         Manager_ObjectManagerWrap.Register(L);
@@ -31,5 +32,8 @@ public static class LuaBinder
         UnityDLL_GameLogic_BYComponent_UILoadingWrap.Register(L);
         UnityDLL_GameLogic_Common_BezierWrap.Register(L);
         UnityDLL_GameLogic_Common_ByUtilWrap.Register(L);
+        UnityDLL_GameLogic_Common_TPWrap.Register(L);
+        UnityEngine_ComponentWrap.Register(L);
+        UnityEngine_GameObjectWrap.Register(L);
     }
 }

@@ -1,0 +1,39 @@
+public class UnityEngine_GameObjectWrap {
+	public static void Register(LuaInterface.LuaState L) {
+		L.BeginClass(typeof(UnityEngine.GameObject), typeof(UnityEngine.Object));
+		L.RegFunction("GetComponent", GetComponent);
+		L.RegVar("transform", get_transform, null);
+		L.EndClass();
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	static int GetComponent(System.IntPtr L) {
+		try {
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			UnityEngine.GameObject obj = (UnityEngine.GameObject)LuaInterface.ToLua.CheckObject(L, 1, typeof(UnityEngine.GameObject));
+			System.Type arg0 = (System.Type)LuaInterface.ToLua.CheckObject(L, 2, typeof(System.Type));
+			UnityEngine.Component o = obj.GetComponent(arg0);
+			LuaInterface.ToLua.Push(L, o);
+			return 1;
+		}
+		catch(System.Exception e) {
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	static int get_transform(System.IntPtr L) {
+		object o = null;
+
+		try {
+			o = LuaInterface.ToLua.ToObject(L, 1);
+			UnityEngine.GameObject obj = (UnityEngine.GameObject)o;
+			UnityEngine.Transform ret = obj.transform;
+			LuaInterface.ToLua.Push(L, (UnityEngine.Object)ret);
+			return 1;
+		}
+		catch(System.Exception e) {
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, o == null ? "attempt to index transform on a nil value" : e.Message);
+		}
+	}
+}
