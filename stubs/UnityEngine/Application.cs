@@ -24,6 +24,12 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; } = -1;
 
+        /// <summary>在编辑器里运行：这里总是打包出来的游戏，为 false</summary>
+        public static bool isEditor
+        {
+            get { return false; }
+        }
+
         /// <summary>随包资源目录（Player.StreamingAssetsPath，默认是运行程序旁边的 StreamingAssets）</summary>
         public static string streamingAssetsPath
         {

@@ -31,7 +31,7 @@ namespace UnityEngine
 
         private static string DefaultDataPath
         {
-            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "HaiYangDaRen"); }
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "HaiYangDaRen"); }
         }
 
         /// <summary>上一帧 OnGUI 里 GUILayout.Box 给出的文字</summary>

@@ -19,20 +19,20 @@ namespace Game.Tests.Net
     /// <summary>服务器连接、消息分发、Lua 发消息、定时器：对端是测试自己在 127.0.0.1 上开的 TcpListener</summary>
     public class ServerConnectionTests
     {
-        static TcpListener Listen()
+        internal static TcpListener Listen()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             return listener;
         }
 
-        static ushort Port(TcpListener listener)
+        internal static ushort Port(TcpListener listener)
         {
             return (ushort)((IPEndPoint)listener.LocalEndpoint).Port;
         }
 
         /// <summary>线上的一条消息：[int32 长度][第一消息号][第二消息号][正文]</summary>
-        static byte[] Packet(byte firstID, byte secondID, TMemoryBufferEx body)
+        internal static byte[] Packet(byte firstID, byte secondID, TMemoryBufferEx body)
         {
             TMemoryBufferEx p = new TMemoryBufferEx();
             p.WriteInt(2 + body.Size);
@@ -42,7 +42,7 @@ namespace Game.Tests.Net
             return p.ToByteArray();
         }
 
-        static LYBSerializerIn Body(string s)
+        internal static LYBSerializerIn Body(string s)
         {
             LYBSerializerIn body = new LYBSerializerIn();
             body.Handle(ref s);
@@ -50,7 +50,7 @@ namespace Game.Tests.Net
         }
 
         /// <summary>反复检查直到成立，最多 5 秒</summary>
-        static void Poll(Func<bool> done)
+        internal static void Poll(Func<bool> done)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (!done())

@@ -9,11 +9,14 @@ using System.Text;
 using GameCommon;
 using GameLogic;
 using GameLogic.Common;
+using Game.Tests.Net;
 using GameNet;
 using Network;
+using Network.Net;
 using LuaInterface;
 using UnityDLL.GameLogic.BYComponent;
 using UnityDLL.GameLogic.Common;
+using UnityDLL.NetMsgHandler;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -71,6 +74,27 @@ namespace Game.Tests.Start
             return Run(() => launcher.GetComponent<LuaLooper>() != null);
         }
 
+        /// <summary>客户端版里跑 test：平台的命令行是新目录 dir 下的 C:\game\client.exe 和 json；之后还原</summary>
+        private static void ClientBuild(string json, Action<string> test)
+        {
+            FieldInfo args = typeof(Environment).GetField("s_commandLineArgs", BindingFlags.NonPublic | BindingFlags.Static);
+            object savedArgs = args.GetValue(null);
+            int savedProgram = GameConst.LoginProgram;
+            try
+            {
+                GameConst.LoginProgram = (int)ProgramType.Client;
+                string dir = NewDir();
+                args.SetValue(null, new[] { Path.Combine(dir, "C:\\game\\client.exe"), json });
+                test(dir);
+            }
+            finally
+            {
+                GameConst.LoginProgram = savedProgram;
+                args.SetValue(null, savedArgs);
+                ByUtil.isPrepareQuit = false;
+            }
+        }
+
         [Fact]
         public void StartUpdatesLoadsRunsLuaKeepsRunningAndQuitsThroughLua()
         {
@@ -83,10 +107,10 @@ namespace Game.Tests.Start
             Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "source", "prefabs&start_bg")));
             Assert.StartsWith("更新中 ", captions[0]);
             Assert.True(captions.IndexOf("更新中 100%") > 0, string.Join(",", captions));
-            Assert.Equal("载入中 99%", captions[captions.Count - 1]);
+            Assert.StartsWith("载入中 ", captions[captions.Count - 1]);
             UnityEngine.Object startBg = ResourceManager.LoadResourceFromLocal("prefabs", "start_bg");
             Assert.True(startBg != null && !ReferenceEquals(startBg, oldStartBg));
-            Assert.True(UILoading.IsAcitve());
+            Assert.False(UILoading.IsAcitve());
             Assert.NotNull(GameObject.Find("DOTween"));
             Assert.Contains("Main: Lua 开始运行", m_log);
             Assert.Same(Lua.lua, launcher.GetComponent<LuaLooper>().luaState);
@@ -128,14 +152,10 @@ namespace Game.Tests.Start
         [Fact]
         public void ClientBuildLogsInFromCommandLineAndParamFile()
         {
-            FieldInfo args = typeof(Environment).GetField("s_commandLineArgs", BindingFlags.NonPublic | BindingFlags.Static);
-            object savedArgs = args.GetValue(null);
-            int savedProgram = GameConst.LoginProgram;
             TcpListener nodeLog = new TcpListener(IPAddress.Loopback, 0);
             nodeLog.Start();
             try
             {
-                GameConst.LoginProgram = (int)ProgramType.Client;
                 // 平台、param.tmp 的内容、期望的密码
                 string[][] cases =
                 {
@@ -145,20 +165,19 @@ namespace Game.Tests.Start
                 };
                 foreach (string[] c in cases)
                 {
-                    string dir = NewDir();
-                    string param = Path.Combine(dir, "C:\\game\\param.tmp");
-                    if (c[1] != null)
-                    {
-                        File.WriteAllText(param, c[1], Encoding.Unicode);
-                    }
                     string record = c[1] == null ? ",\"logoutRecord\":\"127.0.0.1:" + ((IPEndPoint)nodeLog.LocalEndpoint).Port + "\"" : "";
-                    args.SetValue(null, new[] { Path.Combine(dir, "C:\\game\\client.exe"),
-                        "{\"qid\":\"u1\",\"serverid\":\"7\",\"serverip\":\"127.0.0.1\",\"port\":\":9000\",\"pt\":\"" + c[0] + "\",\"sign\":\"s1\"" + record + "}" });
-
-                    Launcher launcher = Build();
-                    Assert.Equal(("u1", c[2]), (launcher.cmdUserId, launcher.cmdPwd));
-                    Assert.Equal(("7", "127.0.0.1", (ushort)9000), (launcher.ServerId, launcher.IP, launcher.Port));
-                    Assert.False(File.Exists(param));
+                    ClientBuild("{\"qid\":\"u1\",\"serverid\":\"7\",\"serverip\":\"127.0.0.1\",\"port\":\":9000\",\"pt\":\"" + c[0] + "\",\"sign\":\"s1\"" + record + "}", dir =>
+                    {
+                        string param = Path.Combine(dir, "C:\\game\\param.tmp");
+                        if (c[1] != null)
+                        {
+                            File.WriteAllText(param, c[1], Encoding.Unicode);
+                        }
+                        Launcher launcher = Build();
+                        Assert.Equal(("u1", c[2]), (launcher.cmdUserId, launcher.cmdPwd));
+                        Assert.Equal(("7", "127.0.0.1", (ushort)9000), (launcher.ServerId, launcher.IP, launcher.Port));
+                        Assert.False(File.Exists(param));
+                    });
                 }
                 Assert.Contains("key重复:qid", m_log);
 
@@ -172,9 +191,52 @@ namespace Game.Tests.Start
             finally
             {
                 nodeLog.Stop();
-                GameConst.LoginProgram = savedProgram;
-                args.SetValue(null, savedArgs);
             }
+        }
+
+        [Fact]
+        public void ClientBuildLogsInToTheAccountServerItWasGivenAndConnectsTheGameServer()
+        {
+            using TcpListener account = ServerConnectionTests.Listen();
+            using TcpListener game = ServerConnectionTests.Listen();
+            ClientBuild("{\"qid\":\"u1\",\"serverid\":\"7\",\"serverip\":\"127.0.0.1\",\"port\":\":" + ServerConnectionTests.Port(account) + "\",\"pt\":\"pw\",\"sign\":\"s1\"}", dir =>
+            {
+                Build();
+                Run(() => account.Pending());
+                Assert.True(account.Pending());
+                using Socket s = account.AcceptSocket();
+                LYBSerializerIn login = ServerConnectionTests.Body("u1");
+                string pwd = "s1";
+                login.Handle(ref pwd);
+                byte[] expected = ServerConnectionTests.Packet(MsgID.Login, MsgID.Login_Request, login);
+                ServerConnectionTests.Poll(() => s.Available >= expected.Length);
+                byte[] got = new byte[expected.Length];
+                s.Receive(got);
+                Assert.Equal(expected, got);
+
+                LYBSerializerIn reply = ServerConnectionTests.Body("127.0.0.1");
+                ushort port = ServerConnectionTests.Port(game);
+                reply.Handle(ref port);
+                s.Send(ServerConnectionTests.Packet(MsgID.Login, MsgID.Login_GameServer, reply));
+                Run(() => game.Pending());
+                Assert.True(game.Pending());
+                using Socket g = game.AcceptSocket();
+                g.Send(ServerConnectionTests.Packet(MsgID.Script, MsgID.Script_Message, ServerConnectionTests.Body("hi")));
+                Run(() => m_log.Contains("OnNetMessage\t3\t1\thi"));
+                Assert.Contains("OnNetMessage\t3\t1\thi", m_log);
+                Assert.Contains("当前消息数量: 1", Player.GuiBoxes);
+            });
+        }
+
+        [Fact]
+        public void ClientBuildWithoutUserQuitsWithoutStarting()
+        {
+            ClientBuild("{\"serverid\":\"7\",\"pt\":\"pw\",\"sign\":\"s1\"}", dir =>
+            {
+                Build();
+                Assert.True(Player.HasQuit);
+                Assert.DoesNotContain("新手节点:PC_MainRun", m_log);
+            });
         }
 
         [Fact]

@@ -16,6 +16,8 @@ namespace UnityDLL.NetMsgHandler
         public const byte Login = 2;
         /// <summary>服务器 → 客户端 登录回复，正文 [string 游戏服务器 ip][ushort 端口]</summary>
         public const byte Login_GameServer = 1;
+        /// <summary>客户端 → 服务器 登录请求，正文 [string 用户][string 密码]</summary>
+        public const byte Login_Request = 2;
 
         /// <summary>脚本消息</summary>
         public const byte Script = 3;

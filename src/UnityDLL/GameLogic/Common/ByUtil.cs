@@ -22,11 +22,11 @@ namespace UnityDLL.GameLogic.Common
         public static ushort Port { get { return global::GameLogic.Launcher.Instance.Port; } }
 
         /// <summary>
-        /// 运行在 Windows 上的客户端
+        /// 打包出来的客户端（不在编辑器里运行）
         /// </summary>
         public static bool IsWindowsClient()
         {
-            return OperatingSystem.IsWindows();
+            return !Application.isEditor;
         }
 
         public static void ApplicatoinQuit()

@@ -21,6 +21,7 @@ using UnityDLL.NetMsgHandler;
 using UnityDLL.GameLogic;
 using UnityDLL.GameLogic.BYComponent;
 using GameLogic;
+using GameLogic.Common;
 
 namespace GameLogic
 {
@@ -118,6 +119,22 @@ namespace GameLogic
 
             // 设置未被c#中处理的消息的处理回调
             Singleton<LYBMsgDispatcher>.Instance.UnhandledMsgHandler = ProcessMsgInLua;
+        }
+
+        /// <summary>
+        /// 客户端版：连平台给的账号服务器，用平台给的用户和密码登录
+        /// </summary>
+        public override void OnLoaded()
+        {
+            if (GameConst.LoginProgram == (int)ProgramType.Client)
+            {
+                AccountServer.Instance.SetServerInfo(LoginConfig.ServerId, LoginConfig.IP, LoginConfig.Port);
+                AccountServer.Instance.Connect();
+                LYBSerializerIn ar = new LYBSerializerIn();
+                ar.Handle(ref Launcher.Instance.cmdUserId);
+                ar.Handle(ref Launcher.Instance.cmdPwd);
+                AccountServer.Instance.Server.Send(MsgID.Login, MsgID.Login_Request, ar);
+            }
         }
 
         public override void OnUpdate()

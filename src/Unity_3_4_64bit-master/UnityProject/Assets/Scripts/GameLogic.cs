@@ -170,6 +170,7 @@ namespace GameLogic
                 ComputeResolution();
                 ServicePointManager.DefaultConnectionLimit = 50;
                 NewbieNodeMessage.NewbieNodeReq(NewbieNodeConst.PC_MainRun);
+                GameServer.Instance.Server.StatisticsMessage = defaultOpenDebugPanel;
                 StartCoroutine(Initialize());
             }
         }
