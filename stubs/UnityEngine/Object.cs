@@ -278,6 +278,11 @@ namespace UnityEngine
             return m_gameObject.GetComponent(type);
         }
 
+        public Component GetComponent(string type)
+        {
+            return m_gameObject.GetComponent(type);
+        }
+
         public T GetComponentInChildren<T>()
         {
             return m_gameObject.GetComponentInChildren<T>();

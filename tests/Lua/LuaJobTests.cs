@@ -126,8 +126,6 @@ namespace Game.Tests.Lua
                 OM.AddComponent(h, typeof(HuoyueAnimation))
                 local ok, err = pcall(typeof, 42)
                 assert(not ok and err:find('class table expected, got number'), err)
-                ok, err = pcall(OM.Get(h).GetComponent, OM.Get(h), 'x')
-                assert(not ok and err:find('System.Type expected, got string'), err)
                 local wheel = OM.Get(h):GetComponent(typeof(HuoyueAnimation))
                 calls = 0
                 wheel.StartSpeed = { x = 0, y = 0, z = 360 }

@@ -127,7 +127,12 @@ namespace Game.Tests.Resources
             ChatManager chat = NewChat(170);
             lua.DoString(@"
                 clicks = {}
-                function build(manager)
+                function build()
+                    local chat = Manager.ObjectManager.Get(Manager.ObjectManager.Find('chat'))
+                    local manager = chat:GetComponent('ChatManager')
+                    assert(chat:GetComponent('ChatText') == nil and chat.gameObject:GetComponent('ChatManager') == manager)
+                    local ok, err = pcall(chat.GetComponent, chat, 42)
+                    assert(not ok and err:find('invalid arguments to method: UnityEngine.Component.GetComponent'), err)
                     local function onClick(what) return function() table.insert(clicks, what) end end
                     local pieces = {
                         ChatText.New(manager, 'hello', '#ff0000', 20, false, onClick('text')),
@@ -138,7 +143,7 @@ namespace Game.Tests.Resources
                     for _, p in ipairs(pieces) do p:SetPos() end
                     assert(pieces[3].cuRow == 1 and pieces[3].cuIndex == 0 and pieces[2].cuIndex == 1)
                 end");
-            lua.GetFunction("build").Call(chat);
+            lua.GetFunction("build").Call();
             Player.Frame(0.25f);
             Player.Frame(0.25f);
             Player.Frame(0.25f);

@@ -10,12 +10,24 @@ public class UnityEngine_ComponentWrap {
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	static int GetComponent(System.IntPtr L) {
 		try {
-			LuaInterface.ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Component obj = (UnityEngine.Component)LuaInterface.ToLua.CheckObject(L, 1, typeof(UnityEngine.Component));
-			System.Type arg0 = (System.Type)LuaInterface.ToLua.CheckObject(L, 2, typeof(System.Type));
-			UnityEngine.Component o = obj.GetComponent(arg0);
-			LuaInterface.ToLua.Push(L, o);
-			return 1;
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
+
+			if (count == 2 && LuaInterface.TypeChecker.CheckTypes(L, 2, typeof(System.Type))) {
+				UnityEngine.Component obj = (UnityEngine.Component)LuaInterface.ToLua.CheckObject(L, 1, typeof(UnityEngine.Component));
+				System.Type arg0 = (System.Type)LuaInterface.ToLua.CheckObject(L, 2, typeof(System.Type));
+				UnityEngine.Component o = obj.GetComponent(arg0);
+				LuaInterface.ToLua.Push(L, o);
+				return 1;
+			}
+			else if (count == 2 && LuaInterface.TypeChecker.CheckTypes(L, 2, typeof(string))) {
+				UnityEngine.Component obj = (UnityEngine.Component)LuaInterface.ToLua.CheckObject(L, 1, typeof(UnityEngine.Component));
+				string arg0 = LuaInterface.ToLua.CheckString(L, 2);
+				UnityEngine.Component o = obj.GetComponent(arg0);
+				LuaInterface.ToLua.Push(L, o);
+				return 1;
+			}
+
+			return LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: UnityEngine.Component.GetComponent");
 		}
 		catch(System.Exception e) {
 			return LuaInterface.LuaDLL.toluaL_exception(L, e);
