@@ -147,14 +147,7 @@ namespace UnityEngine
         /// <summary>类名为 type 的组件，没有时为 null</summary>
         public Component GetComponent(string type)
         {
-            foreach (Component c in m_components)
-            {
-                if (!c.m_destroyed && c.GetType().Name == type)
-                {
-                    return c;
-                }
-            }
-            return null;
+            return Array.Find(GetComponents<Component>(), c => c.GetType().Name == type);
         }
 
         /// <summary>本物体上的全部 T（不论是否激活）</summary>
