@@ -372,7 +372,7 @@ namespace Manager
         public static void DestroyComponent(int id, int child)
         {
             Object.Destroy(Part(id, child));
-            objects.Remove(child);
+            objects.Remove(child == 0 ? id : child);
         }
 
         /// <summary>

@@ -48,6 +48,7 @@ public class AnimationFace : Image
                  return sprite;
              };
         }
+        m_faces.Clear();
         FaceName = name;
         _LoadFunction = loadFunction;
         this.folder = folder;
@@ -81,6 +82,7 @@ public class AnimationFace : Image
                        Sprite sprite = AssetsManager.Get().GetSprite(y);
                        return sprite;
                    };
+        m_faces.Clear();
         FaceName = name;
         this.folder = folder;
         this.Duration = duration;
@@ -141,7 +143,8 @@ public class AnimationFace : Image
             }
             else
             {
-                return;
+                // 没有 # 时不改名，直接加载
+                goto LoadFaces;
             }
 
             string reNumberOne = "1";
@@ -174,11 +177,13 @@ public class AnimationFace : Image
                 FaceName = string.Format("face{0}_{1}_01", reNumberOne, reNumberTwo);
             }
         }
-        catch (Exception)
+        catch (Exception e)
         {
-            Debug.Log("ssssssssssssssssssssssssssssssssssss");
+            Debug.LogError("AnimationFace: " + FaceName + " " + e.Message);
+            return;
         }
 
+    LoadFaces:
         string[] nameSplit = FaceName.Split('_');
         string realName = nameSplit[0] + "_" + nameSplit[1] + "_";
 

@@ -56,6 +56,11 @@ namespace UnityEngine
             }
         }
 
+        public void StopAllCoroutines()
+        {
+            StopAllCoroutinesInternal();
+        }
+
         internal void StopAllCoroutinesInternal()
         {
             foreach (Coroutine c in Player.s_coroutines)

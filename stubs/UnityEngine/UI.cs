@@ -167,8 +167,17 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+
+        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+
         private Sprite m_sprite;
         private float m_fillAmount = 1f;
+
+        /// <summary>只有 Filled 时 fillAmount 才决定画出多少</summary>
+        public Type type { get; set; }
+
+        public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
 
         public Sprite sprite
         {

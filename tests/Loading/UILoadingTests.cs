@@ -18,7 +18,8 @@ namespace Game.Tests.Loading
             UILoading loading = UILoading.CreateInstance();
             Assert.True(UILoading.IsAcitve());
             Assert.Equal("载入中 50%", loading.GetComponentInChildren<Text>().text);
-            Assert.Equal(0.5f, loading.GetComponentInChildren<Image>().fillAmount);
+            Image bar = loading.GetComponentInChildren<Image>();
+            Assert.Equal((0.5f, Image.Type.Filled, Image.FillMethod.Horizontal), (bar.fillAmount, bar.type, bar.fillMethod));
 
             UILoading.Show(0.99f);
             Assert.Equal("载入中 99%", loading.GetComponentInChildren<Text>().text);

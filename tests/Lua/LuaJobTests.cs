@@ -152,14 +152,17 @@ namespace Game.Tests.Lua
         {
             LuaState lua = NewLua();
             GameObject list = new GameObject("list");
+            list.AddComponent<RectTransform>().sizeDelta = new Vector2(400, 300);
             ScrollG scroll = list.AddComponent<ScrollG>();
             scroll.content = Child(list, "content").AddComponent<RectTransform>();
+            scroll.content.sizeDelta = new Vector2(400, 700);
             GameObject row = new GameObject("row");
             row.AddComponent<RectTransform>();
             lua.DoString(@"
                 seen = {}
                 function fill(scroll, row)
                     scroll.ShowSize = 3
+                    scroll.MaxSize = 7
                     scroll.Creater = function(n) return row end
                     scroll:Init(function(go, index, data) seen[#seen + 1] = index .. '=' .. data.name .. ' ' .. tostring(go) end)
                     for i = 1, 5 do scroll:AddLuaItemData(100 + i, { name = 'item' .. i }) end
@@ -169,6 +172,28 @@ namespace Game.Tests.Lua
             Player.Frame(0.02f);
             lua.DoString("local s = table.concat(seen, ',') assert(s:find('^0=item1 row%(Clone%).*,1=item2 .*,2=item3 ') and #seen == 3, s)");
             Assert.Equal(3, scroll.content.childCount);
+
+            // 清空后换 7 条、显示 5 条（项高 700/7，可见高 300）；往下滚到 index 3 时刷新最后一条
+            lua.DoString(@"
+                seen = {}
+                function scrollDown(scroll)
+                    scroll:Clear()
+                    scroll.ShowSize = 5
+                    for i = 1, 7 do scroll:AddLuaItemData(200 + i, { name = 'new' .. i }) end
+                    scroll:ReSetContentPos()
+                    scroll:SetIndex(3)
+                    scroll:UpdateIndex(3, 7)
+                    local s = table.concat(seen, ',')
+                    assert(s:find('^6=new7 .*,0=new1 .*,4=new5 ') and #seen == 6, s)
+                end");
+            lua.GetFunction("scrollDown").Call(scroll);
+            Player.Frame(0.02f);
+            Assert.Equal(6, scroll.content.childCount);
+            lua.DoString("function refill(scroll) seen = {} scroll:Clear() scroll:AddLuaItemData(1, { name = 'last' }) scroll:UpdateAllData() end");
+            lua.GetFunction("refill").Call(scroll);
+            Player.Frame(0.02f);
+            lua.DoString("assert(table.concat(seen, ','):find('^0=last ') and #seen == 1, table.concat(seen, ','))");
+            Assert.Equal(1, scroll.content.childCount);
         }
     }
 }

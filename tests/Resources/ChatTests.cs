@@ -75,6 +75,9 @@ namespace Game.Tests.Resources
             Assert.Equal(new[] { "own/face2_5_01", "own/face2_5_02", "own/face2_5_03" }, asked);
             Assert.Equal("face3_203_01", byCode.FaceName);
             Assert.Equal("face3_203_01 face3_203_02 face3_203_03", Cycle(byCode, 3));
+            AnimationFace byName = NewFace();
+            byName.Init(null, "face", "face1_2_01", 0.5f);
+            Assert.Equal("face1_2_01 face1_2_02 face1_2_01", Cycle(byName, 3));
         }
 
         [Fact]

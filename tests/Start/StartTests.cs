@@ -287,6 +287,11 @@ namespace Game.Tests.Start
             Load(GameApp.Instance.DoLoadFishingSceneAssetBundle, true);
             Load(GameApp.Instance.DoLoadFishingSceneAssetBundle, false);
             Assert.Contains("新手节点:PC_LoadArcadeSource", m_log);
+
+            // 又一个 Launcher 醒来（如重新载入含它的场景），作为重复的销毁自己；原来的仍是 Instance
+            new GameObject("Launcher").AddComponent<Launcher>();
+            Player.Frame(1 / 60f);
+            Assert.Same(launcher, Launcher.Instance);
         }
 
         /// <summary>跑一次加载直到回调；reloads：包是否重新加载（否则只显示加载界面）</summary>

@@ -122,14 +122,14 @@ namespace Game.Tests.Unity
             Assert.True(image.IsRaycastLocationValid(center, Camera.main));
             Click(onOther);
             Assert.False(image.IsRaycastLocationValid(onOther, Camera.main));
-            // 只在按下的那一帧判断；点在空处保持上次的结果
+            // 只在按下的那一帧判断；点在空处（没有碰到碰撞体）不接受
             Player.SetMousePosition(center);
             Player.Frame(0.02f);
             Assert.False(image.IsRaycastLocationValid(center, Camera.main));
             Click(center);
             image.IsRaycastLocationValid(center, Camera.main);
             Click(new Vector3(10f, 10f, 10f));
-            Assert.True(image.IsRaycastLocationValid(center, Camera.main));
+            Assert.False(image.IsRaycastLocationValid(center, Camera.main));
             AssertNoErrors(logs);
         }
 
@@ -211,6 +211,13 @@ namespace Game.Tests.Unity
             Player.Frame(0.02f);
             Assert.Equal(2, a.rebuilds);
             Assert.Equal(1, b.rebuilds);
+
+            // 同一帧里两种字体都重建：两边的文字都刷新
+            Player.RebuildFontTexture(rebuilt);
+            Player.RebuildFontTexture(b.font);
+            Player.Frame(0.02f);
+            Assert.Equal(3, a.rebuilds);
+            Assert.Equal(2, b.rebuilds);
             AssertNoErrors(logs);
         }
 

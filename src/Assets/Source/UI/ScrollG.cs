@@ -61,6 +61,11 @@ public class ScrollG : ScrollRect
     {
         LuaItems.Clear();
         strOrder.Clear();
+        foreach (GameObject item in _ListChildren)
+        {
+            item.transform.SetParent(null);
+            Destroy(item);
+        }
         _ListChildren.Clear();
     }
 
@@ -110,7 +115,7 @@ public class ScrollG : ScrollRect
                 {
                     for (int m = UpIndex; m < num; m++)
                     {
-                        if (strOrder.Count >= ShowSize + m - 1)
+                        if (strOrder.Count > ShowSize + m - 1)
                             Refresh(ShowSize + m - 1, Count);
                         else
                             Refresh(strOrder.Count - 1, Count);
@@ -137,7 +142,7 @@ public class ScrollG : ScrollRect
             return;
 
         GameObject itemGameObject = null;
-        float y = startY + itemHeight * index + -1 * index * spacingY;
+        float y = startY + itemHeight * index + index * spacingY;
         if (content.childCount > ShowSize)
         {
             itemGameObject = _ListChildren[index % (ShowSize + 1)];
@@ -199,7 +204,7 @@ public class ScrollG : ScrollRect
 
     private RectTransform GetSizeTransform()
     {
-        RectTransform size = content.transform.GetComponentInChildren<RectTransform>();
+        RectTransform size = content.parent.GetComponent<RectTransform>();
         return size;
     }
 

@@ -41,7 +41,7 @@ public class PathManager : MonoBehaviour
             pathLength = 0;
             for (int i = 0; i < PathPointsCount; i++)
             {
-                Vector2 v = bezierClass.GetPos(i / (float)50);
+                Vector2 v = bezierClass.GetPos(i / (float)(PathPointsCount - 1));
                 wayPoints[i] = new Vector3(v.x, PathHeight, v.y);
                 if (i > 0)
                 {

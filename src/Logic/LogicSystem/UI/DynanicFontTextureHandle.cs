@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -9,15 +10,22 @@ public class DynamicFontTextureRebuildTracker : MonoBehaviour
 {
     private bool isDirty = false;
 
-    private Font dirtyFont = null;
+    private List<Font> dirtyFonts = new List<Font>();
 
     private void Awake()
     {
-        Font.textureRebuilt += (font1) =>
-        {
-            isDirty = true;
-            dirtyFont = font1;
-        };
+        Font.textureRebuilt += OnTextureRebuilt;
+    }
+
+    private void OnDestroy()
+    {
+        Font.textureRebuilt -= OnTextureRebuilt;
+    }
+
+    private void OnTextureRebuilt(Font font1)
+    {
+        isDirty = true;
+        dirtyFonts.Add(font1);
     }
 
 
@@ -29,13 +37,13 @@ public class DynamicFontTextureRebuildTracker : MonoBehaviour
             Text[] scripts = GameObject.FindObjectsOfType<Text>();
             foreach (var i in scripts)
             {
-                if (i.font == dirtyFont)
+                if (dirtyFonts.Contains(i.font))
                 {
                     i.FontTextureChanged();
                 }
 
             }
-            dirtyFont = null;
+            dirtyFonts.Clear();
         }
     }
 }

@@ -29,6 +29,8 @@ namespace UnityDLL.GameLogic.BYComponent
                 m_instance = root.AddComponent<UILoading>();
                 m_instance.m_text = NewChild(root, "Text").AddComponent<Text>();
                 m_instance.m_progress = NewChild(root, "Progress").AddComponent<Image>();
+                m_instance.m_progress.type = Image.Type.Filled;
+                m_instance.m_progress.fillMethod = Image.FillMethod.Horizontal;
                 m_instance.m_redpaper = NewChild(root, "Redpaper");
                 m_instance.m_reward = NewChild(root, "Reward");
                 m_instance.m_redpaper.SetActive(false);

@@ -210,7 +210,8 @@ namespace GameLogic
         void OnDestroy()
         {
             app.OnQuit();
-            instance = null;
+            if (instance == this)
+                instance = null;
         }
 
         private void OnGUI()

@@ -64,8 +64,18 @@ public class HuoyueAnimation : MonoBehaviour
 
     public void Stop()
     {
+        StopAllCoroutines();
         start = false;
         cuProgress = PlayProgress.Stop;
+    }
+
+    void OnDestroy()
+    {
+        if (callBack != null)
+        {
+            callBack.Dispose();
+            callBack = null;
+        }
     }
 
 	// Update is called once per frame

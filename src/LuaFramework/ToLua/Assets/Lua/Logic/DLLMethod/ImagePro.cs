@@ -21,6 +21,10 @@ public class ImagePro : Image
                     flag = false;
                 }
             }
+            else
+            {
+                flag = false;
+            }
         }
         return flag;
     }
