@@ -52,16 +52,11 @@ namespace UnityEngine
             }
             if (!active)
             {
-                StopAllCoroutinesInternal();
+                StopAllCoroutines();
             }
         }
 
         public void StopAllCoroutines()
-        {
-            StopAllCoroutinesInternal();
-        }
-
-        internal void StopAllCoroutinesInternal()
         {
             foreach (Coroutine c in Player.s_coroutines)
             {

@@ -272,7 +272,7 @@ namespace UnityEngine
             }
             if (obj is MonoBehaviour mb)
             {
-                mb.StopAllCoroutinesInternal();
+                mb.StopAllCoroutines();
                 s_behaviours.Remove(mb);
             }
         }
