@@ -24,11 +24,11 @@ public partial class AssetsManager : MonoBehaviour {
 
     public string ValidateText(string t) {
         var sb = new StringBuilder(t);
-        string[] array = GetCText();
-        Debug.Log(array.Length);
-        for (var i = 0; i < array.Length; i++) {
-            if (array[i] != string.Empty && array[i] != " ") {
-                sb.Replace(array[i], "*");
+        string[] words = GetCText();
+        Debug.Log(words.Length);
+        for (var i = 0; i < words.Length; i++) {
+            if (words[i] != string.Empty && words[i] != " ") {
+                sb.Replace(words[i], "*");
             }
         }
         return sb.ToString();
@@ -36,10 +36,10 @@ public partial class AssetsManager : MonoBehaviour {
 
     public bool ValidateTextBool(string t) {
         var sb = new StringBuilder(t);
-        string[] array = GetCText();
-        for (var i = 0; i < array.Length; i++) {
-            if (array[i] != string.Empty && array[i] != " ") {
-                sb.Replace(array[i], "*");
+        string[] words = GetCText();
+        for (var i = 0; i < words.Length; i++) {
+            if (words[i] != string.Empty && words[i] != " ") {
+                sb.Replace(words[i], "*");
             }
         }
         return !sb.ToString().Equals(t);

@@ -2,22 +2,22 @@ using UnityEngine;
 
 
 public class BackHideComponent :MonoBehaviour{
-    private GameObject parent;
+    private GameObject container;
     private float angle;
     void Awake()
     {
-        parent = transform.FindChild("container").gameObject;
+        container = transform.FindChild("container").gameObject;
     }
     void Update()
     {
         angle = Mathf.Abs(transform.eulerAngles.y);
         if (angle < 90 || (angle >= 270 && angle < 360))
         {
-            parent.SetActive(true);
+            container.SetActive(true);
         }
         else
         {
-            parent.SetActive(false);
+            container.SetActive(false);
         }
     }
 }

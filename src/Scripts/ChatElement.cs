@@ -65,7 +65,7 @@ public abstract class ChatElement {
     }
 
     /// <summary>
-    /// 创建ImgAge组件
+    /// 创建Image组件
     /// </summary>
     /// <returns>返回组件</returns>
     public Image CreateImage()

@@ -22,10 +22,10 @@ public class DynamicFontTextureRebuildTracker : MonoBehaviour
         Font.textureRebuilt -= OnTextureRebuilt;
     }
 
-    private void OnTextureRebuilt(Font font1)
+    private void OnTextureRebuilt(Font font)
     {
         isDirty = true;
-        dirtyFonts.Add(font1);
+        dirtyFonts.Add(font);
     }
 
 
@@ -34,12 +34,12 @@ public class DynamicFontTextureRebuildTracker : MonoBehaviour
         if (isDirty)
         {
             isDirty = false;
-            Text[] scripts = GameObject.FindObjectsOfType<Text>();
-            foreach (var i in scripts)
+            Text[] texts = GameObject.FindObjectsOfType<Text>();
+            foreach (var text in texts)
             {
-                if (dirtyFonts.Contains(i.font))
+                if (dirtyFonts.Contains(text.font))
                 {
-                    i.FontTextureChanged();
+                    text.FontTextureChanged();
                 }
 
             }

@@ -54,11 +54,11 @@ public class HuoyueAnimation : MonoBehaviour
         }
     }  
 
-    IEnumerator EndStart(float end,float end2) {
-        yield return new WaitForSeconds(end);
+    IEnumerator EndStart(float startTime,float endTime) {
+        yield return new WaitForSeconds(startTime);
         cuProgress = PlayProgress.Runing;
 
-        yield return new WaitForSeconds(end2);
+        yield return new WaitForSeconds(endTime);
         cuProgress = PlayProgress.Ending;
     }
 
@@ -82,35 +82,35 @@ public class HuoyueAnimation : MonoBehaviour
 	void Update ()
     {
 	    if (start) {
-            float v =Mathf.Abs( StartSpeed.z);
+            float speed =Mathf.Abs( StartSpeed.z);
             switch (cuProgress)
             {
                 case PlayProgress.Stop:
                     start = false;
                     break;
                 case PlayProgress.Start:
-                    if(v< Limit.x)
+                    if(speed< Limit.x)
                         StartSpeed *= StartFactor.z;
                     CuRotation = CuRotation + StartSpeed * Time.deltaTime;
                     Target.localRotation = Quaternion.Euler(CuRotation);
                     break;
                 case PlayProgress.Runing:
-                    if (v > Limit.y)
+                    if (speed > Limit.y)
                         StartSpeed *= EndFactor.z;
                     CuRotation = CuRotation + StartSpeed * Time.deltaTime;
                     Target.localRotation = Quaternion.Euler(CuRotation);
                     break;
                 case PlayProgress.Ending:
-                    if (v > Limit.y)
+                    if (speed > Limit.y)
                         StartSpeed *= EndFactor.z;
                     CuRotation = CuRotation + StartSpeed * Time.deltaTime;
                     Target.localRotation = Quaternion.Euler(CuRotation);
-                         float c1 = Mathf.Abs(CuRotation.z) + 30;
-                        int c2 = (int)(c1 / 360);
-                        float c3 = c1-c2 * 360;
+                         float endingAngle = Mathf.Abs(CuRotation.z) + 30;
+                        int endingTurns = (int)(endingAngle / 360);
+                        float endingAngleInTurn = endingAngle-endingTurns * 360;
                         if (EndPos.z < 0)
                             EndPos *= -1;
-                        if (EndPos.z >= c3 - 5 && EndPos.z <= c3 + 5)
+                        if (EndPos.z >= endingAngleInTurn - 5 && EndPos.z <= endingAngleInTurn + 5)
                         {
                             cuProgress = PlayProgress.End;
                         }
@@ -118,16 +118,16 @@ public class HuoyueAnimation : MonoBehaviour
 
                     break;
                 case PlayProgress.End:
-                    if (v > Limit.y)
+                    if (speed > Limit.y)
                         StartSpeed *= EndFactor.z;
                     CuRotation = CuRotation + StartSpeed * Time.deltaTime;
-                    float c = Mathf.Abs( CuRotation.z);
-                    int index = (int)(c / 360);
-                    float resu =  c - index * 360;
+                    float angle = Mathf.Abs( CuRotation.z);
+                    int turns = (int)(angle / 360);
+                    float angleInTurn =  angle - turns * 360;
                     if (EndPos.z < 0)
                         EndPos *= -1;
                     Target.localRotation = Quaternion.Euler(CuRotation);
-                    if ((EndPos.z >=resu && EndPos.z<=resu+10)){
+                    if ((EndPos.z >=angleInTurn && EndPos.z<=angleInTurn+10)){
                         cuProgress = PlayProgress.Stop;
                         start = false;
                         if (callBack != null) {

@@ -3,29 +3,29 @@ using UnityEngine;
 
 public class ImagePro : Image
 {
-    private bool flag;
+    private bool hitSelf;
 
-    public override bool IsRaycastLocationValid(Vector2 V, Camera C)
+    public override bool IsRaycastLocationValid(Vector2 screenPoint, Camera eventCamera)
     {
         if (Input.GetMouseButtonDown(0))
         {
-            RaycastHit2D hit = Physics2D.Raycast(C.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+            RaycastHit2D hit = Physics2D.Raycast(eventCamera.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
             if (hit.collider != null)
             {
                 if (hit.transform.gameObject.GetInstanceID() == gameObject.GetInstanceID())
                 {
-                    flag = true;
+                    hitSelf = true;
                 }
                 else
                 {
-                    flag = false;
+                    hitSelf = false;
                 }
             }
             else
             {
-                flag = false;
+                hitSelf = false;
             }
         }
-        return flag;
+        return hitSelf;
     }
 }
