@@ -205,8 +205,8 @@ namespace GameLogic
         private void ProcessMsgInLua(byte firstID, byte secondID, TMemoryBufferEx onePacketBuff)
         {
             luaFuncOnNetMessage.BeginPCall();
-            luaFuncOnNetMessage.Push((Int32)firstID);
-            luaFuncOnNetMessage.Push((Int32)secondID);
+            luaFuncOnNetMessage.Push(firstID);
+            luaFuncOnNetMessage.Push(secondID);
             arOut.ResetStream();
             arOut.Reset(onePacketBuff);
             arOut.Skip(2);
@@ -291,29 +291,26 @@ namespace GameLogic
 
             for (int i = 0; i < file_list.Length; i++)
             {
-                if (Path.GetExtension(file_list[i]) == "" || "" == string.Empty)
+                path = ResourceManager.GetRealBundleName(file_list[i]);
+                yield return resManager.LoadAssetBundleAsync("source/" + path, (UnityEngine.Object[] objs) =>
                 {
-                    path = ResourceManager.GetRealBundleName(file_list[i]);
-                    yield return resManager.LoadAssetBundleAsync("source/" + path, (UnityEngine.Object[] objs) =>
+                    index = file_list[i].LastIndexOf("&");
+                    if (index != -1)
                     {
-                        index = file_list[i].LastIndexOf("&");
-                        if (index != -1)
+                        path = path.Substring(0, index).Replace("&", "/");  // 替换成/  存储的时候按照文件目录存储
+                        if (path.IndexOf("atlas/") == -1 && path.IndexOf("font/") == -1)
                         {
-                            path = path.Substring(0, index).Replace("&", "/");  // 替换成/  存储的时候按照文件目录存储
-                            if (path.IndexOf("atlas/") == -1 && path.IndexOf("font/") == -1)
-                            {
-                                dirTemp = file_list[i].Replace("&", "/");
-                                dirTemp = dirTemp.Substring(0, dirTemp.LastIndexOf('/'));
-                                ResourceManager.AddSourceInLocal(dirTemp, objs[0]);
-                            }
+                            dirTemp = file_list[i].Replace("&", "/");
+                            dirTemp = dirTemp.Substring(0, dirTemp.LastIndexOf('/'));
+                            ResourceManager.AddSourceInLocal(dirTemp, objs[0]);
                         }
-                        else
-                        {
-                            ResourceManager.AddSourceInLocal("", objs[0]);
-                        }
-                    }, ResourceManager.NeedRelease(path));
-                    UILoading.Show(((float)i) / file_list.Length * ratio, "载入中 ");
-                }
+                    }
+                    else
+                    {
+                        ResourceManager.AddSourceInLocal("", objs[0]);
+                    }
+                }, ResourceManager.NeedRelease(path));
+                UILoading.Show(((float)i) / file_list.Length * ratio, "载入中 ");
             }
             UILoading.Show(0.99f, "载入中 ");
         }
@@ -324,7 +321,7 @@ namespace GameLogic
             for (int i = 1; i <= 10; i++)
             {
                 yield return new WaitForSeconds(waitTime);
-                UILoading.Show((float)i / 10.0f);
+                UILoading.Show(i / 10.0f);
             }
             yield return new WaitForSeconds(waitTime);
         }

@@ -30,7 +30,7 @@ public class AnimationFace : Image
     /// 加载函数
     /// </summary>
     public LoadFunction _LoadFunction;
-    public delegate Sprite LoadFunction(string floor, string name);
+    public delegate Sprite LoadFunction(string folder, string name);
     /// <summary>
     /// 用于Handle
     /// </summary>
@@ -42,11 +42,7 @@ public class AnimationFace : Image
     {
         if (loadFunction == null)
         {
-            loadFunction = (x, y) =>
-             {
-                 Sprite sprite = ResourceManager.LoadSpriteFromResources(x, y);
-                 return sprite;
-             };
+            loadFunction = (x, y) => ResourceManager.LoadSpriteFromResources(x, y);
         }
         m_faces.Clear();
         FaceName = name;
@@ -77,11 +73,7 @@ public class AnimationFace : Image
     }
     public void Init2(string folder, string name = "face1_1_01", float duration = 0.2f)
     {
-        _LoadFunction = (x, y) =>
-                   {
-                       Sprite sprite = AssetsManager.Get().GetSprite(y);
-                       return sprite;
-                   };
+        _LoadFunction = (x, y) => AssetsManager.Get().GetSprite(y);
         m_faces.Clear();
         FaceName = name;
         this.folder = folder;
@@ -117,11 +109,7 @@ public class AnimationFace : Image
         _LoadFunction = loadFunction;
         if (_LoadFunction == null)
         {
-            _LoadFunction = (x, y) =>
-                    {
-                        Sprite sprite = AssetsManager.Get().GetSprite(y);
-                        return sprite;
-                    };
+            _LoadFunction = (x, y) => AssetsManager.Get().GetSprite(y);
         }
         this.folder = folder;
         this.Duration = duration;
@@ -134,7 +122,6 @@ public class AnimationFace : Image
         m_faces.Clear();
         try
         {
-            bool flag = true;
             int index = FaceName.IndexOf('#');
             string changeStr = "";
             if (index >= 0)
@@ -169,13 +156,10 @@ public class AnimationFace : Image
                 return;
             }
 
-            if (flag)
-            {
-                string change = string.Format("<quad name=face{0}_{1}_01 size=35 width=1 />", reNumberOne, reNumberTwo);
-                this.name = this.name.Replace("#" + changeStr, change);
+            string change = string.Format("<quad name=face{0}_{1}_01 size=35 width=1 />", reNumberOne, reNumberTwo);
+            this.name = this.name.Replace("#" + changeStr, change);
 
-                FaceName = string.Format("face{0}_{1}_01", reNumberOne, reNumberTwo);
-            }
+            FaceName = string.Format("face{0}_{1}_01", reNumberOne, reNumberTwo);
         }
         catch (Exception e)
         {

@@ -80,31 +80,31 @@ public class ScrollG : ScrollRect
     {
 
         float down = Mathf.Abs(content.anchoredPosition.y);//向下移动了多少个像素 
-        top = down - 0;
+        top = down;
 
-        float _Height = GetSizeTransform().rect.height;
-        float y = index < 5 ? _Height / 2 : top + _Height / 2;
-        bottom = y + _Height / 2;
+        float height = GetSizeTransform().rect.height;
+        float y = index < 5 ? height / 2 : top + height / 2;
+        bottom = y + height / 2;
         Debug.LogError("################ index=" + index + "######### Count=" + Count + "######### y" + y + "#########");
         DownIndex = (int)(y / itemHeight);//判断y轴在第几个Item之上  
         UpIndex = UpIndex > 0 ? UpIndex : DownIndex;
-        Debug.LogError("#########down=" + down + "#########top=" + top + "#########_Height" + _Height +
+        Debug.LogError("#########down=" + down + "#########top=" + top + "#########_Height" + height +
                        "##########bottom=" + bottom + "#########DownIndex" + DownIndex + "#########UpIndex=" + UpIndex +
 
                        "##########y/itemHeight +ShowSize =" + (y / itemHeight + ShowSize) +
                        "#########strOrder.Count=" + strOrder.Count + "#########Count =" + Count);
         if (strOrder.Count >= Count && y / itemHeight + ShowSize <= strOrder.Count)//小于总数的时候更新  
         {
-            int num = index - (int)Math.Ceiling((top / itemHeight)) + 1;
-            Debug.LogError("#########################更新########UpIndex=" + UpIndex + "#########num=" + num + "#####index=" + index +
+            int viewIndex = index - (int)Math.Ceiling((top / itemHeight)) + 1;
+            Debug.LogError("#########################更新########UpIndex=" + UpIndex + "#########num=" + viewIndex + "#####index=" + index +
                            "#####top / (itemHeight + spacingY)=" + (top / (itemHeight + spacingY)) +
                             "#####strOrder.Count =" + strOrder.Count);
-            if (num < ShowSize && num >= 0)
+            if (viewIndex < ShowSize && viewIndex >= 0)
             {
                 if (isUp)//向上拖动 
                 {
                     UpIndex = UpIndex >= ShowSize ? ShowSize - 1 : UpIndex;
-                    for (int m = UpIndex; m >= num; m--)
+                    for (int m = UpIndex; m >= viewIndex; m--)
                     {
                         Refresh(m, Count);
                     }
@@ -113,14 +113,14 @@ public class ScrollG : ScrollRect
                 }
                 else if (strOrder.Count > ShowSize)
                 {
-                    for (int m = UpIndex; m < num; m++)
+                    for (int m = UpIndex; m < viewIndex; m++)
                     {
                         if (strOrder.Count > ShowSize + m - 1)
                             Refresh(ShowSize + m - 1, Count);
                         else
                             Refresh(strOrder.Count - 1, Count);
                     }
-                    SetIndex(num);
+                    SetIndex(viewIndex);
                 }
             }
 
@@ -204,8 +204,7 @@ public class ScrollG : ScrollRect
 
     private RectTransform GetSizeTransform()
     {
-        RectTransform size = content.parent.GetComponent<RectTransform>();
-        return size;
+        return content.parent.GetComponent<RectTransform>();
     }
 
     public void ReSetContentPos()
